@@ -67,7 +67,7 @@ public class GameController : MonoBehaviour {
 		CompleteLevelBool = true;
 		PlayerPrefs.SetInt ("Pause", 0);
 		PlayerPrefs.SetInt ("GameOver", 0);
-		PlayerPrefs.SetInt ("ClearLevel", 0);
+		PlayerPrefs.SetInt ("LevelClear", 0);
 		
 		// Only the exact string "True" turns sound on; any other value or a missing key mutes.
 		if(PlayerPrefs.GetString("SoundOn") == "True")
@@ -101,7 +101,7 @@ public class GameController : MonoBehaviour {
 				PlayerPrefs.SetString ("PauseClicked", "True");
 				scorebool = false;
 				if (PauseBool) {
-					PlayerPrefs.GetInt ("Pause", 1);
+					PlayerPrefs.SetInt ("Pause", 1);
 					Debug.Log ("The pause ad escape is here");
 					PauseBool = false;
 				}
@@ -329,7 +329,6 @@ public class GameController : MonoBehaviour {
 				audio.enabled = true;
 				isPause=false;
 				
-				Application.LoadLevel (1);
 				
 			}
 			

@@ -174,7 +174,6 @@ namespace UnityEngine
 
         public static string GetString(string key) => Get(key, "");
         public static int GetInt(string key) => Get(key, 0);
-        public static int GetInt(string key, int defaultValue) => Get(key, defaultValue);
         public static float GetFloat(string key) => Get(key, 0f);
         public static void SetString(string key, string value) => values[key] = value;
         public static void SetInt(string key, int value) => values[key] = value;
