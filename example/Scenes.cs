@@ -47,7 +47,9 @@ public static class Scenes
         (game.hit1EnemyDownSound, game.hit2GoodShotCommanderSound, game.hit3WellDoneSound) = (Clip("hit1"), Clip("hit2"), Clip("hit3"));
         (game.hit4TheActionsHereSound, game.hit5TheyWontGetAwaySound, game.PlayerSound) = (Clip("hit4"), Clip("hit5"), Clip("player"));
         (game.Soldier, game.SoldierAnim) = (soldier, soldier);
+        // Off until the level switches it on.
         game.Radar = Add<RadarScript>("Radar");
+        game.Radar.enabled = false;
         Add<LevelSelection>("LevelSelection");
         Tank(1, enemies[level - 1][0], player.transform, Shot<Tankbullettranslate>("TankShell"));
         Tank(2, enemies[level - 1][1], player.transform, Shot<bullettranslate>("Bullet"));
@@ -80,6 +82,6 @@ public static class Scenes
         var flame = new GameObject("Tank" + number + "Flame");
         flame.transform.position = position + (player.position - position) * 0.1f;
         (tank.Player_Model, tank.Enemy_Model, tank.flame, tank.flamePos) = (player, tank.transform, flame, flame.transform);
-        (tank.sphere, tank.GunSound, tank.attackdistance) = (shot, Clip("gun"), 30);
+        (tank.sphere, tank.GunSound, tank.attackdistance) = (shot, Clip("gun" + number), 30);
     }
 }

@@ -147,6 +147,7 @@ public class menuScript : MonoBehaviour
             this.displaysettings = false;
             this.help = false;
             this.menuOn = false;
+            this.play = false;
 
             GUI.DrawTexture(new Rect(this.SW * 0.24f, this.SH * 0.225f, this.SW * 0.525f, this.SH * 0.66f), this.exit);
             //Button for Exit
