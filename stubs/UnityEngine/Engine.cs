@@ -14,7 +14,7 @@ namespace UnityEngine
     {
         public static readonly List<GameObject> Objects = new List<GameObject>();
         public static readonly List<string> Printed = new List<string>();
-        public static Action<int> BuildScene = level => { };
+        public static Action<int> BuildScene;
         public static bool QuitRequested;
         internal static readonly Dictionary<GameObject, float> destroyAt = new Dictionary<GameObject, float>();
         internal static readonly List<(MonoBehaviour owner, IEnumerator routine)> coroutines = new List<(MonoBehaviour, IEnumerator)>();
