@@ -57,11 +57,12 @@ namespace UnityEngine
             SendAll("Update");
             foreach (var c in coroutines.ToList())
             {
-                if (!Objects.Contains(c.owner.gameObject) || (c.routine.Current is WaitForSeconds wait && Time.time < wait.until))
+                if (c.routine.Current is WaitForSeconds wait && Time.time < wait.until)
                 {
                     continue;
                 }
-                if (!c.routine.MoveNext())
+                // A coroutine ends with its object.
+                if (!Objects.Contains(c.owner.gameObject) || !c.routine.MoveNext())
                 {
                     coroutines.Remove(c);
                 }
