@@ -47,16 +47,12 @@ public class GameController : MonoBehaviour {
 	public bool scorebool;
 	public GameObject SoldierAnim;
 	public RadarScript Radar;
-	public GameController ()
+	public virtual void Start () 
 	{
-		// Layout values are read once at construction; rects based on SW and SH keep those sizes
+		// Layout values are read once at start; rects based on SW and SH keep those sizes
 		// afterwards.
 		SH = Screen.height;
 		SW  = Screen.width;
-	}
-	
-	public virtual void Start () 
-	{
 		Radar.enabled = true;
 		// Ad trigger prefs are reset at level start so values left from an earlier scene do not
 		// fire ads here.
@@ -121,7 +117,7 @@ public class GameController : MonoBehaviour {
 				}
 				Time.timeScale = 1.0f;
 				audio.enabled = true;
-				PauseBool = false;
+				PauseBool = true;
 			}
 		}		
 	}

@@ -44,9 +44,9 @@ public class TankAI : MonoBehaviour
     }
     public virtual void Attack()
     {//Instantiating bullet after every 100frame
-        // A shot happens only when Time.frameCount is a multiple of 100. At 50 frames per second
-        // that is about one shot every 2 seconds while the player stays in range.
-        if (Time.frameCount % 100 == 0)
+        // A shot happens only on every 100th fixed step. At 50 steps per second that is one shot
+        // every 2 seconds while the player stays in range.
+        if (Mathf.RoundToInt(Time.fixedTime / Time.fixedDeltaTime) % 100 == 0)
         {
             GameObject bullet = (GameObject)Instantiate(sphere, flamePos.transform.position, Quaternion.identity);
 

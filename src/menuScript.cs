@@ -46,20 +46,14 @@ public class menuScript : MonoBehaviour
     private Texture LevelsBg;//Level Screen Background
     bool play;
 
-    //Fetching height and width
-
-    public menuScript()
+    // Use this for initialization
+    public virtual void Start()
     {
+        //Fetching height and width
         // The screen size is read once, and every rect is a fraction of it. On a 1280-wide screen,
         // SW * 0.25 gives 320 pixels.
         this.SW = Screen.width;
         this.SH = Screen.height;
-    }
-
-
-    // Use this for initialization
-    public virtual void Start()
-    {
 
         this.play = false;
         this.menuOn = true;

@@ -38,8 +38,8 @@ static class Play
         }
     }
 
-    // Runs frames until the next one is a tanks' firing frame.
-    public static void UntilFiring() => Frames(99 - Time.frameCount % 100);
+    // Runs frames until the next one is a tanks' firing step.
+    public static void UntilFiring() => Frames(99 - Mathf.RoundToInt(Time.fixedTime / Time.fixedDeltaTime) % 100);
 
     public static string[] Drawn() => GUI.Calls.Select(c => c.Name).ToArray();
 

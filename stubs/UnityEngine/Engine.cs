@@ -51,6 +51,7 @@ namespace UnityEngine
             }
             if (Time.timeScale > 0)
             {
+                Time.fixedSteps++;
                 SendAll("FixedUpdate");
                 Physics.Step();
             }
@@ -116,16 +117,16 @@ namespace UnityEngine
 
     public static class Time
     {
-        internal const float fixedDeltaTime = 0.02f;
+        public const float fixedDeltaTime = 0.02f;
+        internal static int fixedSteps;
         public static float timeScale = 1;
         public static float time { get; private set; }
+        public static float fixedTime => fixedSteps * fixedDeltaTime;
         public static float deltaTime { get; private set; }
-        public static int frameCount { get; private set; }
 
         // A frame is 0.02 s of scaled time.
         internal static void BeginFrame()
         {
-            frameCount++;
             deltaTime = fixedDeltaTime * timeScale;
             time += deltaTime;
         }

@@ -1,4 +1,4 @@
-// Stands in for the Unity engine: vectors, rotations, rectangles and random numbers.
+// Stands in for the Unity engine: vectors, rotations, rectangles, random numbers and rounding.
 using System;
 
 namespace UnityEngine
@@ -95,5 +95,10 @@ namespace UnityEngine
 
         // The maximum is excluded.
         public static int Range(int min, int max) => source.Next(min, max);
+    }
+
+    public static class Mathf
+    {
+        public static int RoundToInt(float f) => (int)Math.Round(f);
     }
 }
