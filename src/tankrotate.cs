@@ -4,13 +4,13 @@ using UnityEngine;
 public class tankrotate : MonoBehaviour {
 	
 	// Use this for initialization
-	public new void Start () {
+	public void Start () {
 	}
 	
 	// Update is called once per frame
-	public new void Update () {
-		this.transform.Translate(0, 0, (Time.deltaTime * 15));
+	public void Update () {
+		this.transform.Translate(0, 0, Time.deltaTime * 15);
 	    // At 20 degrees per second, one full circle takes 18 seconds.
-	    this.transform.Rotate(0, (Time.deltaTime * 20), 0);
+	    this.transform.Rotate(0, Time.deltaTime * 20, 0);
 	}
 }
