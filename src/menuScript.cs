@@ -61,7 +61,7 @@ public class menuScript : MonoBehaviour
         Time.timeScale = 1;
         this.LoadResources();
         //Background Music Check
-        if ((PlayerPrefs.GetString("MusicOn") == "False"))
+        if (PlayerPrefs.GetString("MusicOn") == "False")
         {
 
             PlayerPrefs.SetString("MusicOn", "False");
@@ -73,7 +73,7 @@ public class menuScript : MonoBehaviour
             PlayerPrefs.Save();
         }
         //Sound Check
-        if ((PlayerPrefs.GetString("SoundOn") == "False"))
+        if (PlayerPrefs.GetString("SoundOn") == "False")
         {
 
             PlayerPrefs.SetString("SoundOn", "False");
@@ -99,7 +99,7 @@ public class menuScript : MonoBehaviour
 
 
         //Background music check
-        if ((PlayerPrefs.GetString("MusicOn") == "True"))
+        if (PlayerPrefs.GetString("MusicOn") == "True")
         {
 
 
@@ -107,7 +107,7 @@ public class menuScript : MonoBehaviour
         }
 
 
-        if ((PlayerPrefs.GetString("MusicOn") == "False"))
+        if (PlayerPrefs.GetString("MusicOn") == "False")
         {
 
             AudioListener.volume = 0;
@@ -228,7 +228,7 @@ public class menuScript : MonoBehaviour
             //Settings Background
             GUI.DrawTexture(new Rect(this.SW * 0.24f, this.SH * 0.225f, this.SW * 0.525f, this.SH * 0.66f), this.settings);
             //Music on/off button
-            if ((PlayerPrefs.GetString("MusicOn") == "True"))
+            if (PlayerPrefs.GetString("MusicOn") == "True")
             {
 
 
@@ -253,7 +253,7 @@ public class menuScript : MonoBehaviour
 
             }
             //Sound on/off button
-            if ((PlayerPrefs.GetString("SoundOn") == "True"))
+            if (PlayerPrefs.GetString("SoundOn") == "True")
             {
 
 
@@ -311,7 +311,7 @@ public class menuScript : MonoBehaviour
                 StartCoroutine(Load());
             }
             //Button for Level 2 AFTER LEVEL 1 CLEARED
-            if ((PlayerPrefs.GetString("Level1Cleared") == "True"))
+            if (PlayerPrefs.GetString("Level1Cleared") == "True")
             {
 
 
@@ -327,7 +327,7 @@ public class menuScript : MonoBehaviour
                 }
             }
             //Button for Level3 AFTER LEVEL2 CLEARED
-            if ((PlayerPrefs.GetString("Level2Cleared") == "True"))
+            if (PlayerPrefs.GetString("Level2Cleared") == "True")
             {
 
 
@@ -361,11 +361,11 @@ public class menuScript : MonoBehaviour
     public virtual void LoadResources()
     {
         // Assets are looked up by name in a Resources folder, and a missing one loads as null.
-        this.LoadingTexture = ((Texture)(Resources.Load("loader", typeof(Texture))));
-        this.Loader = ((Texture)(Resources.Load("loader_background", typeof(Texture))));
-        this.box = ((Texture)(Resources.Load("box", typeof(Texture))));
-        this.button_click = ((AudioClip)(Resources.Load("button_click", typeof(AudioClip))));
-        this.LevelsBg = ((Texture)(Resources.Load("bg", typeof(Texture))));
+        this.LoadingTexture = (Texture)Resources.Load("loader", typeof(Texture));
+        this.Loader = (Texture)Resources.Load("loader_background", typeof(Texture));
+        this.box = (Texture)Resources.Load("box", typeof(Texture));
+        this.button_click = (AudioClip)Resources.Load("button_click", typeof(AudioClip));
+        this.LevelsBg = (Texture)Resources.Load("bg", typeof(Texture));
     }
     //Loading screen
     public virtual IEnumerator Load()
